@@ -106,6 +106,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void btn_moreFun() {
+        Application.OpenURL(ZalrefenSdk.Instance.MoreFunURL());
     }
 
     public void GameOver() {

@@ -67,12 +67,16 @@ public class MainMenuUI : MonoBehaviour
     public void btn_More_Fun()
     {
         PlaySound();
+        Application.OpenURL(ZalrefenSdk.Instance.MoreFunURL());
     }
     public void btn_rate_Now()
     {
+        Application.OpenURL(ZalrefenSdk.Instance.RateUsURL());
+        rate_Us_Panel.SetActive(false);
     }
     public void btn_rate_Later()
     {
+        rate_Us_Panel.SetActive(false);
     }
 
         public void exitGame()
