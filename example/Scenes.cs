@@ -194,7 +194,7 @@ public static class Scenes
 		var shift = Add<Button>("CraneShift", level);
 		for (int i = 1; i <= 11; i++)
 		{
-			double angle = -(i - 2) * 10 * Math.PI / 180, reach = i == 1 ? 3 : 4.5;
+			double angle = i == 1 ? 0 : -(i - 2) * 10 * Math.PI / 180, reach = i == 1 ? 3 : 4.5;
 			var cargo = Obj("Cargo" + i, level, (float)(reach * Math.Sin(angle)), 1, (float)(reach * Math.Cos(angle)));
 			cargo.AddComponent<Collider>();
 			var piece = cargo.AddComponent<HookChildLev6>();
