@@ -68,7 +68,7 @@ public static class Program
 	static bool Shown(Transform t) => t == null || t.GetComponent<Canvas>()?.enabled != false && Shown(t.parent);
 
 	// The object of that name in the scene, an active one first.
-	static GameObject Find(string name) =>
+	public static GameObject Find(string name) =>
 		Host.objects.Where(g => g.name == name).OrderBy(g => !g.activeInHierarchy).FirstOrDefault()
 		?? throw new ArgumentException("no object named " + name);
 

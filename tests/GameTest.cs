@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -27,7 +26,7 @@ public abstract class GameTest
 		foreach (var command in commands) Program.Run(command);
 	}
 
-	protected static GameObject Find(string name) => Host.objects.Where(g => g.name == name).OrderBy(g => !g.activeInHierarchy).First();
+	protected static GameObject Find(string name) => Program.Find(name);
 	protected static T Get<T>(string name) => Find(name).GetComponent<T>();
 	protected static bool Active(string name) => Find(name).activeInHierarchy;
 
