@@ -142,7 +142,7 @@ public class CrossPromo : MonoBehaviour {
 			return;
 		}
 
-		if(!www.isDone) {
+		if(www == null || !www.isDone) {
 			Debug.Log("no ads available");
 			return;
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -47,6 +48,19 @@ public class PromoTests : GameTest
 		StartGame();
 		Assert.Contains("Bundle Identifier matched", Host.log);
 		Assert.False(ZalrefenServerAds.Instance.adsEnabling);
+	}
+
+	[Fact]
+	public void CrossPromo_WithNoGameForThePickShowsNothing()
+	{
+		var feeds = Directory.CreateTempSubdirectory().FullName;
+		Directory.CreateDirectory(Path.Combine(feeds, "ads"));
+		File.WriteAllText(Path.Combine(feeds, "ads", "android_interstitial.xml"), "<games><count id=\"1\"/></games>");
+		Environment.SetEnvironmentVariable("WWW_SERVER", new Uri(feeds).AbsoluteUri);
+		StartGame();
+		Run("send ZalrefenSdk ShowSequence 2");
+		Assert.Contains("no ads available", Host.log);
+		Assert.Equal(0, Get<CanvasGroup>("CrossPromo").alpha);
 	}
 
 	[Fact]
