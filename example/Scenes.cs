@@ -46,7 +46,7 @@ public static class Scenes
 
 	static void Turn(GameObject g, float z) => g.transform.localEulerAngles = new Vector3(0, 0, z);
 
-	static void SplashScene()
+	public static void SplashScene()
 	{
 		Add<SplashScene>("SplashScene");
 		var sdk = Add<ZalrefenSdk>("ZalrefenSdk");

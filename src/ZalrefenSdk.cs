@@ -224,9 +224,10 @@ public class ZalrefenSdk : MonoBehaviour {
 	/// </summary>
 	private void initialize(){
 		if (!initialized) {
+			bundleIdentifier = Application.identifier;
 			// On Amazon both URLs derive from the bundle id: com.a.b gives a rate URL ending
 			// p=com.a.b, and the more-fun URL adds &showAll=1 to it. unityAdsID is set only in the
-			// other branch.
+			// other branches.
 			if (androidStore == AndroidStore.Amazon){
 
 				store = "amazon";
@@ -237,9 +238,20 @@ public class ZalrefenSdk : MonoBehaviour {
 				admobHouseInterstitialID = amAdmobHouseInterstitialID;
 				admobRewardedID = amAdmobRewardedID;
 
+			} else if (Application.platform == RuntimePlatform.IPhonePlayer) {
+
+				adMob.RequestNativeAdvanced (aSNativeAdvancedID);
+				moreFunURL = aSMoreFunURL;
+				rateUsURL = aSRateUsURL;
+				admobBannerID = aSAdmobBannerID;
+				admobInterstitialID = aSAdmobInterstitialID;
+				admobHouseInterstitialID = aSAdmobHouseInterstitialID;
+				admobRewardedID = aSAdmobRewardedID;
+				unityAdsID = aSUnityAdsID;
+
 			} else {
 
-				// Native ads are requested only in this branch. The call reads gpNativeAdvancedID
+				// On Google Play native ads are requested here. The call reads gpNativeAdvancedID
 				// directly, so it does not depend on the assignments below.
 				RequestNativeAdvanced();
 
@@ -481,7 +493,7 @@ public class ZalrefenSdk : MonoBehaviour {
 	// show admob banner
 
 	public void ShowBanner(){
-		if (adMob != null && adMob.bannerView != null) {
+		if (adMob != null) {
 			// initializeAdmobBanner is guarded, so the banner is requested at most once.
 			initializeAdmobBanner();
 			adMob.ShowAdmobBanner ();

@@ -19,6 +19,19 @@ public class AdTests : GameTest
 		Host.Frame();
 	}
 
+	// The splash scene as another build of the game has it: an object of its own first, other inspector values.
+	static void StartSplash(string name, Action<ZalrefenSdk> inspector, Action before = null)
+	{
+		Host.Scene(name, () => { before?.Invoke(); Scenes.SplashScene(); inspector(UnityEngine.Object.FindObjectOfType<ZalrefenSdk>()); });
+		Run("load " + name);
+	}
+
+	class SdkReader : MonoBehaviour
+	{
+		public string rateUs;
+		void Awake() => rateUs = ZalrefenSdk.Instance.RateUsURL();
+	}
+
 	[Fact]
 	public void Start_RequestsBannerBySizeAndEachNetworkOnce()
 	{
@@ -30,6 +43,22 @@ public class AdTests : GameTest
 		Assert.Equal(1, Logged("Unity Ads initialized: 'unity-game'"));
 		Assert.Equal(AdSize.SmartBanner, Sdk.adMob.bannerView.size);
 		Assert.Equal("https://play.google.com/store/apps/details?id=" + Scenes.Identifier, Sdk.RateUsURL());
+	}
+
+	[Fact]
+	public void Start_ReadBeforeTheSdksAwakeStillKnowsTheApp()
+	{
+		StartSplash("SplashReader", sdk => { }, () => new GameObject("Reader").AddComponent<SdkReader>());
+		Assert.Equal("https://play.google.com/store/apps/details?id=" + Scenes.Identifier, Get<SdkReader>("Reader").rateUs);
+	}
+
+	[Fact]
+	public void Start_OnIOSTakesTheAppleIdsAndAddresses()
+	{
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		StartSplash("SplashIOS", sdk => { sdk.aSRateUsURL = "https://apps.apple.com/app/id1"; sdk.aSAdmobBannerID = "ios-banner-unit"; });
+		Assert.Equal("https://apps.apple.com/app/id1", Sdk.RateUsURL());
+		Assert.Equal(1, Logged("Ad request: banner SmartBanner at Bottom 'ios-banner-unit'"));
 	}
 
 	[Fact]
@@ -113,6 +142,15 @@ public class AdTests : GameTest
 		Assert.True(Sdk.isUnityRewardedAvailable());
 		Assert.True(Sdk.ShowUnityRewardedAd());
 		Assert.Contains("The ad was successfully shown.", Host.log);
+	}
+
+	[Fact]
+	public void ShowBanner_RequestsTheBannerThatStartDidNot()
+	{
+		StartSplash("SplashNoBanner", sdk => sdk.admobBanner = false);
+		Assert.Null(Sdk.adMob.bannerView);
+		Run("send ZalrefenSdk ShowBanner");
+		Assert.True(Sdk.adMob.bannerView.visible);
 	}
 
 	[Fact]

@@ -16,6 +16,7 @@ public abstract class GameTest
 	protected GameTest()
 	{
 		Host.Reset();
+		Application.platform = RuntimePlatform.Android;
 		Environment.SetEnvironmentVariable("WWW_SERVER", new Uri(Promo).AbsoluteUri);
 	}
 
