@@ -109,6 +109,7 @@ public class MainMenuUI : MonoBehaviour
                 PlaySound();
                 MainMenu.SetActive(true);
                 panelLevel.SetActive(false);
+                helpScreen.SetActive(false);
             }
         }
     }

@@ -101,7 +101,7 @@ public class PromoIcon2 : MonoBehaviour
 		WWW www = new WWW(thumbURL);
 		yield return www;
 
-		if (www.progress == 1.0f)
+		if (www.error == null && www.progress == 1.0f)
 		{
 			promoImage.texture = www.texture;
 			GetComponent<CanvasGroup>().alpha = 1.0f;

@@ -37,7 +37,7 @@ public class SandOnSc : MonoBehaviour {
 	void OnTriggerEnter(Collider col)
 	{
 
-		if(col.gameObject.tag == "Sand"){
+		if(col.gameObject.tag == "Sand" && col.gameObject.GetComponent<MeshRenderer>().enabled){
 			
 			Fillingimage.gameObject.SetActive(true);
 			col.gameObject.GetComponent<MeshRenderer>().enabled = false;

@@ -11,6 +11,7 @@ public class ZalrefenAutoType : MonoBehaviour {
 	public void typeText(Text txt, string messg) {
 		message = messg;
 		txt.text = string.Empty;
+		StopAllCoroutines ();
 		StartCoroutine (TypeText(txt));
 	}
 

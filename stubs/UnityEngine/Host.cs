@@ -87,7 +87,7 @@ namespace UnityEngine
 			Send("Update");
 			foreach (var c in coroutines.ToArray())
 				if (c.owner.Dead || !c.owner.gameObject.activeInHierarchy) c.done = true;
-				else if (c.Ready(frame)) Step(c);
+				else if (!c.done && c.Ready(frame)) Step(c);
 			coroutines.RemoveAll(c => c.done);
 			foreach (var i in invokes.ToArray())
 				if (Time.time >= i.time - 0.001f)
@@ -260,6 +260,8 @@ namespace UnityEngine
 			Step(c);
 			return c;
 		}
+
+		internal static void StopCoroutines(MonoBehaviour owner) => coroutines.ForEach(c => c.done |= c.owner == owner);
 
 		static void Step(Coroutine c)
 		{

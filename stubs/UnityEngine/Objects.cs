@@ -101,6 +101,7 @@ namespace UnityEngine
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
 		public Coroutine StartCoroutine(string method) => StartCoroutine((IEnumerator)Host.Call(this, method));
+		public void StopAllCoroutines() => Host.StopCoroutines(this);
 		public void Invoke(string method, float time) => Host.invokes.Add((this, method, Time.time + time));
 		public static void print(object message) => Debug.Log(message);
 	}
