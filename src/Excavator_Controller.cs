@@ -5,19 +5,19 @@ public class Excavator_Controller : MonoBehaviour
     public static int MudCountInner;
     public static int MudCountOuter;
     public static int CountStop;
-    bool check;
-    bool check1;
-    bool check2;
-    bool check3;
-    bool check4;
-    bool check5;
-    bool check6;
-    bool check7;
+    bool moveCabLeft;
+    bool moveCabRight;
+    bool moveBucketUp;
+    bool moveBucketDown;
+    bool moveDipperDown;
+    bool moveDipperUp;
+    bool moveBoomUp;
+    bool moveBoomDown;
     public GameObject cab;
     public GameObject bucket;
     public GameObject dipper;
     public GameObject boom;
-    public static bool check8;
+    public static bool findPartsByTag;
 
 
     public static int count;
@@ -31,7 +31,7 @@ public class Excavator_Controller : MonoBehaviour
 
         CountStop = 4;
         count = 0;
-        check8 = true;
+        findPartsByTag = true;
     }
 
     void FixedUpdate()
@@ -41,7 +41,7 @@ public class Excavator_Controller : MonoBehaviour
         BucketUpDownState = (int)(ControlFreak2.CF2Input.GetAxis("BUUD"));
         DipperUpDownState = (int)(ControlFreak2.CF2Input.GetAxis("DUD"));
         BoomUPDownState = (int)(ControlFreak2.CF2Input.GetAxis("BOUD"));
-        if (check8) {
+        if (findPartsByTag) {
             cab = GameObject.FindWithTag("cab");
             bucket = GameObject.FindWithTag("bucket");
             dipper = GameObject.FindWithTag("dipper");
@@ -134,137 +134,137 @@ public class Excavator_Controller : MonoBehaviour
 
     public void cab_move_left()
     {
-        check = true;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        moveCabLeft = true;
+        moveCabRight = false;
+        moveBucketUp = false;
+        moveBucketDown = false;
+        moveDipperDown = false;
+        moveDipperUp = false;
+        moveBoomUp = false;
+        moveBoomDown = false;
     }
 
     public void cab_move_up()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
+        moveCabLeft = false;
+        moveCabRight = false;
+        moveBucketUp = false;
+        moveBucketDown = false;
 
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        moveDipperUp = false;
+        moveBoomUp = false;
+        moveBoomDown = false;
     }
 
     public void cab_move_Right()
     {
-        check = false;
-        check1 = true;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check7 = false;
-        check6 = false;
+        moveCabLeft = false;
+        moveCabRight = true;
+        moveBucketUp = false;
+        moveBucketDown = false;
+        moveDipperDown = false;
+        moveDipperUp = false;
+        moveBoomDown = false;
+        moveBoomUp = false;
     }
 
     public void cab_move_up1()
     {
 
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        moveCabLeft = false;
+        moveCabRight = false;
+        moveBucketUp = false;
+        moveBucketDown = false;
+        moveDipperDown = false;
+        moveDipperUp = false;
+        moveBoomUp = false;
+        moveBoomDown = false;
     }
 
     public void Bucket_Move_Up()
     {
-        check = false;
-        check1 = false;
-        check2 = true;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        moveCabLeft = false;
+        moveCabRight = false;
+        moveBucketUp = true;
+        moveBucketDown = false;
+        moveDipperDown = false;
+        moveDipperUp = false;
+        moveBoomUp = false;
+        moveBoomDown = false;
     }
 
     public void bucket_up()
     {
 
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        moveCabLeft = false;
+        moveCabRight = false;
+        moveBucketUp = false;
+        moveBucketDown = false;
+        moveDipperDown = false;
+        moveDipperUp = false;
+        moveBoomUp = false;
+        moveBoomDown = false;
     }
 
     public void Bucket_Move_Down()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = true;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        moveCabLeft = false;
+        moveCabRight = false;
+        moveBucketUp = false;
+        moveBucketDown = true;
+        moveDipperDown = false;
+        moveDipperUp = false;
+        moveBoomUp = false;
+        moveBoomDown = false;
 
     }
 
     public void Dipper_Move_Down()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = true;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        moveCabLeft = false;
+        moveCabRight = false;
+        moveBucketUp = false;
+        moveBucketDown = false;
+        moveDipperDown = true;
+        moveDipperUp = false;
+        moveBoomUp = false;
+        moveBoomDown = false;
     }
 
     public void Dipper_Move_Up()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = true;
-        check6 = false;
-        check7 = false;
+        moveCabLeft = false;
+        moveCabRight = false;
+        moveBucketUp = false;
+        moveBucketDown = false;
+        moveDipperDown = false;
+        moveDipperUp = true;
+        moveBoomUp = false;
+        moveBoomDown = false;
     }
 
     public void Boom_Move_Up()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = true;
-        check7 = false;
+        moveCabLeft = false;
+        moveCabRight = false;
+        moveBucketUp = false;
+        moveBucketDown = false;
+        moveDipperDown = false;
+        moveDipperUp = false;
+        moveBoomUp = true;
+        moveBoomDown = false;
     }
 
     public void Boom_Move_Down()
     {
 
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = true;
+        moveCabLeft = false;
+        moveCabRight = false;
+        moveBucketUp = false;
+        moveBucketDown = false;
+        moveDipperDown = false;
+        moveDipperUp = false;
+        moveBoomUp = false;
+        moveBoomDown = true;
     }
 }
