@@ -5,7 +5,7 @@ public class HookChildLev6 : MonoBehaviour
 {
     public Animator CamAnim;
     public GameObject CameraObj;
-    public GameManager MyMethod;
+    public GameManager gameManager;
     public static int count;
 
     public Button CraneShiftBtn;
@@ -17,7 +17,7 @@ public class HookChildLev6 : MonoBehaviour
 
         // Overwrites any Inspector value, so the GameManager is always the first one found in the
         // scene.
-        MyMethod = FindObjectOfType<GameManager>();
+        gameManager = FindObjectOfType<GameManager>();
     }
 
     // Update is called once per frame
@@ -75,7 +75,7 @@ public class HookChildLev6 : MonoBehaviour
         WallTriggerLev6.Cranecount = 0;
         WallTriggerLev6.CountDeActive = 0;
         HookChildLev6.count = 0;
-        MyMethod.LevelComplete();
+        gameManager.LevelComplete();
     }
     public void CranBtnOff()
     {

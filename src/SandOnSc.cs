@@ -7,7 +7,7 @@ public class SandOnSc : MonoBehaviour {
 	public GameObject Mud;
 	public GameObject SandObj;
 	public GameObject[] Sand;
-	private GameManager MyMethod;
+	private GameManager gameManager;
 
 	public GameObject TopCam;
 	public Animator TopCamAnim;
@@ -24,7 +24,7 @@ public class SandOnSc : MonoBehaviour {
 		TopCamAnim = TopCam.GetComponent<Animator>();
 		TopCam.SetActive(false);
 
-		MyMethod = FindObjectOfType<GameManager>();
+		gameManager = FindObjectOfType<GameManager>();
 		SandObj.SetActive(true);
 	}
 
@@ -73,7 +73,7 @@ public class SandOnSc : MonoBehaviour {
 
 	void LevelCompleteFun(){
 
-		MyMethod.LevelComplete();
+		gameManager.LevelComplete();
 
 	}
 		
