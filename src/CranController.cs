@@ -119,8 +119,7 @@ public class CranController : MonoBehaviour
 			}
 
 			yAxis -= 0.05f;
-			float num = Mathf.Abs(0f - yAxis);
-			rope.transform.localScale = new Vector3(rope.transform.localScale.x, num, rope.transform.localScale.z);
+			rope.transform.localScale = new Vector3(rope.transform.localScale.x, Mathf.Abs(yAxis), rope.transform.localScale.z);
 		}
 
 		if (CF2Input.GetKey(KeyCode.O))
@@ -139,8 +138,7 @@ public class CranController : MonoBehaviour
 			}
 
 			yAxis += 0.05f;
-			float num = Mathf.Abs(0f - yAxis);
-			rope.transform.localScale = new Vector3(rope.transform.localScale.x, num, rope.transform.localScale.z);
+			rope.transform.localScale = new Vector3(rope.transform.localScale.x, Mathf.Abs(yAxis), rope.transform.localScale.z);
 		}
     }
 
