@@ -109,7 +109,7 @@ public class CrossPromo : MonoBehaviour {
 	
 
 		/// CHECK IF THE XML FILE HAS PICKED THE CORRECT GAME ACCORDING TO THE BUNDLE ID
-		if (link.Contains(Application.identifier.ToString())) {
+		if (link.Contains(Application.identifier)) {
 				Debug.Log ("name matched intersitial");
 					this.requestZalrefenAds ();
 						break;
@@ -124,7 +124,7 @@ public class CrossPromo : MonoBehaviour {
 	IEnumerator setThumb() {
 		// SET THE PROMO TEXT
 		www = new WWW (thumbURL);
-		txtTitle.text = promoText.ToString ();
+		txtTitle.text = promoText;
 		yield return www;
 	}
 

@@ -84,13 +84,13 @@ public class PromoIcon2 : MonoBehaviour
 				link = nodo.SelectSingleNode("Link").InnerText;
 				// A game linking to this app is skipped by reloading the feed, which advances
 				// pickGame to the next id.
-				if (link.Contains(Application.identifier.ToString()))
+				if (link.Contains(Application.identifier))
 				{
 					Debug.Log("promo icon name matched");
 					StartCoroutine(Start());
 					break;
 				}
-				Debug.Log("starting thumb setting : " + thumbURL.ToString());
+				Debug.Log("starting thumb setting : " + thumbURL);
 				StartCoroutine("setThumb");
 			}
 		}

@@ -396,9 +396,8 @@ public class ZalrefenSdk : MonoBehaviour {
 
 	private bool showZalrefenInterstitial(){
 		// Always reports success, so a cross promo slot never triggers failover.
-		bool interstitialResult = true;
 		crossPromo.showZalrefenAds();
-		return interstitialResult;
+		return true;
 	}
 
 

@@ -93,7 +93,7 @@ public class ZalrefenServerAds : MonoBehaviour {
 			// finding the game with next id to be fetched.
 			if (pickGame == Convert.ToInt16 (node.Attributes.GetNamedItem ("id").Value)) {
 				promoText = node.SelectSingleNode ("bundleId").InnerText;
-				if (promoText.Contains (Application.identifier.ToString())) {
+				if (promoText.Contains (Application.identifier)) {
 					
 					Debug.Log ("Bundle Identifier matched");
 					adsValue = node.SelectSingleNode ("adsEnabled").InnerText;
