@@ -6,16 +6,16 @@ public class TimeShow : MonoBehaviour
 {
     public Text TimeText;          // 텍스트 할당.
     public int count;
-    bool chk1, chk2;
+    bool tickDone, timerStopped;
     void Start()
     {
-        chk1 = true;
+        tickDone = true;
         count = 0;
     }
 
     void Update()
     {
-        if (chk1 == true && chk2 == false)
+        if (tickDone == true && timerStopped == false)
         {
             StartCoroutine(TimeGame());      
         }
@@ -25,11 +25,11 @@ public class TimeShow : MonoBehaviour
     IEnumerator TimeGame()
     {
         // Cleared before the wait so Update starts no second TimeGame meanwhile.
-        chk1 = false;
+        tickDone = false;
         count++; // 1 증가 
         yield return new WaitForSeconds(1f);        // 1초 마다
         // First shown value is 1, one second in.
         TimeText.text = string.Empty + count;
-        chk1 = true;
+        tickDone = true;
     }
 }
