@@ -159,7 +159,6 @@ public class ZalrefenSdk : MonoBehaviour {
 	/// their whole GameObject.
 	/// </summary>
 	void Awake(){
-		bundleIdentifier = Application.identifier;
 		if (_instance == null){
 			_instance = this;
 			initialize ();
